@@ -1,0 +1,12 @@
+namespace PXSeriesManager.lib.SharpUpdate
+{
+    /// <summary>
+    /// MD5 is the first member, so it is the default HashType.
+    /// </summary>
+    internal enum HashType
+    {
+        MD5,
+        SHA1,
+        SHA512
+    }
+}
