@@ -1,0 +1,40 @@
+using System.Configuration;
+
+namespace PXSeriesManager.Properties
+{
+    /// <summary>
+    /// The options that the Options dialog shows; Save() keeps them for the next start.
+    /// </summary>
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        public static Settings Default { get; } = (Settings)Synchronized(new Settings());
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string ScreenShotDirPath
+        {
+            get { return (string)this["ScreenShotDirPath"]; }
+            set { this["ScreenShotDirPath"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string ScreenShotFileName
+        {
+            get { return (string)this["ScreenShotFileName"]; }
+            set { this["ScreenShotFileName"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string VideoDirPath
+        {
+            get { return (string)this["VideoDirPath"]; }
+            set { this["VideoDirPath"] = value; }
+        }
+
+        [UserScopedSetting, DefaultSettingValue("False")]
+        public bool SoftwareOnlyRenderMode
+        {
+            get { return (bool)this["SoftwareOnlyRenderMode"]; }
+            set { this["SoftwareOnlyRenderMode"] = value; }
+        }
+    }
+}
