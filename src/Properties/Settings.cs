@@ -3,7 +3,8 @@ using System.Configuration;
 namespace PXSeriesManager.Properties
 {
     /// <summary>
-    /// The options that the Options dialog shows; Save() keeps them for the next start.
+    /// The options that the Options dialog shows; Save() keeps them for the next start. The update
+    /// XML's address comes from App.config.
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
@@ -35,6 +36,12 @@ namespace PXSeriesManager.Properties
         {
             get { return (bool)this["SoftwareOnlyRenderMode"]; }
             set { this["SoftwareOnlyRenderMode"] = value; }
+        }
+
+        [ApplicationScopedSetting]
+        public string UpdateXmlLocation
+        {
+            get { return (string)this["UpdateXmlLocation"]; }
         }
     }
 }

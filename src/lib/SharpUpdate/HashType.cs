@@ -3,7 +3,7 @@ namespace PXSeriesManager.lib.SharpUpdate
     /// <summary>
     /// MD5 is the first member, so it is the default HashType.
     /// </summary>
-    internal enum HashType
+    public enum HashType
     {
         MD5,
         SHA1,
